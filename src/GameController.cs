@@ -211,7 +211,11 @@ public class GameController : MonoBehaviour
 
 	public string getPathPlatForm(string pathAndroid, string pathiOS)
 	{
-		// Always returns the Android argument on every platform.
+		// Returns the iOS argument on iOS builds and the Android one elsewhere.
+#if UNITY_IOS
+		return pathiOS;
+#else
 		return pathAndroid;
+#endif
 	}
 }

@@ -169,16 +169,14 @@ public class MenuPlay : MonoBehaviour {
 		
 		if(stage == "Win")
 		{
-			// These play the sound directly, ignoring the sound on/off setting checked in
-			// SoundController.
-			SoundController.soundcontroller.soundWin.transform.GetComponent<AudioSource>().Play();
+			SoundController.soundcontroller.playSoundWin();
 			// Messages are a "/"-separated list; one is picked at random, e.g. "A/B/C" gives index
 			// 0 to 2.
 			items = LanguageController.languageController.tempWin_Win.Split('/');
 		}
 		else
 		{
-			SoundController.soundcontroller.soundFail.transform.GetComponent<AudioSource>().Play();
+			SoundController.soundcontroller.playSoundFail();
 			items = LanguageController.languageController.tempLose_Win.Split('/');
 		}
 		

@@ -55,9 +55,8 @@ public class PopUpController : MonoBehaviour {
 			}
 			else
 			{
-				// On a download error the banner is destroyed but the flag stays false, so callers
-				// must not rely on it alone.
 				Destroy(PushIcon);
+				flagDestroyPushIcon = true;
 			}
 		}
 		else
