@@ -91,6 +91,8 @@ public static class GameScene
 		foreach (string edition in new[] { "EN", "DE", "RU", "NO", "ES", "FR" })
 			typeof(MenuPlay).GetField("keyboard" + edition).SetValue(play, Obj(play.keyboardWrap, "keyboard" + edition));
 		play.MenuWin = Obj(game.MenuPlays, "MenuWin");
+		foreach (GameObject hidden in new[] { play.keyboardEN, play.keyboardDE, play.keyboardRU, play.keyboardNO, play.keyboardES, play.keyboardFR, play.MenuWin })
+			hidden.SetActive(false);
 		play.btnNewGame = Obj(play.MenuWin, "btnNewGame");
 		language.txtWin_Win = Obj(play.MenuWin, "txtWin").AddComponent<Text>();
 		language.txtDifficulty_Home = Obj(game.MenuHome, "txtDifficulty").AddComponent<Text>();
