@@ -211,7 +211,7 @@ namespace UnityEngine
 		static readonly List<Routine> routines = new List<Routine>();
 		static int frame;
 
-		public static double time { get; private set; }
+		static double time;
 
 		/// <summary>One frame: Start for new behaviours, Update for the active ones, then due coroutines.</summary>
 		public static void Frame(float deltaTime)
