@@ -333,9 +333,9 @@ public class CrosswordsAlgorithm : MonoBehaviour {
 			check = true;
 			//--
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter BF = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-			FileStream file_1 = File.Open(path+"/autosave_1.bytes",FileMode.Open);
-			FileStream file_2 = File.Open(path+"/autosave_2.bytes",FileMode.Open);
-			FileStream file_3 = File.Open(path+"/autosave_3.bytes",FileMode.Open);
+			using FileStream file_1 = File.Open(path+"/autosave_1.bytes",FileMode.Open);
+			using FileStream file_2 = File.Open(path+"/autosave_2.bytes",FileMode.Open);
+			using FileStream file_3 = File.Open(path+"/autosave_3.bytes",FileMode.Open);
 			CrToShow  = (List<CrossedWord>) BF.Deserialize(file_1);
 			ArrayTileCharacter = (char[,]) BF.Deserialize(file_2);
 			ArrayTileCharacterTempInput = (char[,]) BF.Deserialize(file_3);

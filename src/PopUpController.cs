@@ -162,9 +162,8 @@ public class PopUpController : MonoBehaviour {
 				// The sprite is cut from a fixed 513 by 164 region at the origin, so images need
 				// at least that size.
 				sprite_PushIcon = Sprite.Create(www1.texture, new Rect(0.0f, 0.0f, 513, 164), Vector2.zero);
-				// Keys are target URLs; two ads sharing a URL make Add throw and stop this
-				// coroutine.
-				arrDataPushIcon.Add(txt_Url_PushIcon, sprite_PushIcon);
+				// Keys are target URLs; of two ads sharing a URL the later one is kept.
+				arrDataPushIcon[txt_Url_PushIcon] = sprite_PushIcon;
 			}
 			
 			// A failed image download leaves the previous sprite shown.
@@ -181,8 +180,9 @@ public class PopUpController : MonoBehaviour {
 	
 	public IEnumerator Display_PushIcon()
 	{
-		// Never exits; it cycles the loaded ads and hides the banner whenever "ScreenCurrent" is
-		// not 1.
+		// With no ad loaded there is nothing to cycle; else it never exits, cycling the loaded ads
+		// and hiding the banner whenever "ScreenCurrent" is not 1.
+		if(arrDataPushIcon.Count == 0) yield break;
 		while(true)
 		{
 			foreach (KeyValuePair<string, Sprite> item in arrDataPushIcon)

@@ -272,7 +272,8 @@ public class TileController : MonoBehaviour {
                 }
             }
             
-            if (scount <= 2)
+            // The column scans count each cell once, so a score of 1 means the tapped cell alone.
+            if (scount <= 1)
             {
                 listTileInput.Clear();
                 for(int i = LetterPosX; i< CrosswordsAlgorithm.crosswordsAlgorithm.maxCountTile; i++)
@@ -389,6 +390,8 @@ public class TileController : MonoBehaviour {
 	public IEnumerator checkWin()
 	{
 		yield return new WaitForSeconds (0.3f);
+		// A win or a hint in the meantime has already shown its panel.
+		if (flagWin) yield break;
 		flagWin = true;
 
 		for (int i = 0; i < CrosswordsAlgorithm.crosswordsAlgorithm.maxCountTile; i++)

@@ -70,6 +70,13 @@ public class JobTests
 		Play.Do("tap " + crossing.x + " " + crossing.y);
 		Assert.Equal(crossing.down.Clue, PlayScreen.txtQuestion.text);
 		Assert.All(TileController.tileController.listTileInput, t => Assert.Equal(crossing.x, t.posX));
+
+		Play.Do("CrosswordsAlgorithm.ClearDraw");
+		Play.Board.CrToShow.Add(new CrossedWord("box", "a case") { StartingPosition = new Tile(0, -1) });
+		Play.Board.CrToShow.Add(new CrossedWord("ax", "a tool") { StartingPosition = new Tile(2, 0), WordDirection = CrossedWord.Direction.Vertical });
+		Play.Do("CrosswordsAlgorithm.DrawGameTest", "tap 2 10", "tap 2 10");
+		Assert.Equal("a tool", PlayScreen.txtQuestion.text);
+		Assert.All(TileController.tileController.listTileInput, t => Assert.Equal(2, t.posX));
 	}
 
 	[Fact]
@@ -262,6 +269,11 @@ public class JobTests
 
 		Play.Do("MenuHome.ButtonPlay");
 		Assert.False(PopUpController.popupcontroller.PushIcon.activeInHierarchy);
+
+		File.WriteAllText(Path.Combine(dir, "none.json"), File.ReadAllText(Path.Combine(dir, "config.json")).Replace(".png", ".missing"));
+		Play.Start(popupUrl: Address("none.json"));
+		Assert.True(System.Threading.Tasks.Task.Run(() => Play.Do("wait 5")).Wait(10000));
+		Assert.Contains("OpenURL: https://store.example/androidAppUrlQuick", Play.Do("MenuShowConfirm.ButtonYes"));
 	}
 
 	[Fact]
